@@ -104,8 +104,7 @@ public class GiftState : DNGameState
 			AddGameObject(new DNTimer(DNStateManager.GetInstance().PopState, 2, 1));
 		}
 
-		// jellier is never cleared in the code shown, so with it set on tap this branch does not
-		// fire as written.
+		// The Jellier destroys itself when its squash ends, and a destroyed object equals null.
 		if (jellier == null && state == STATE_OPEN && !oneTime)
 		{
 			jellier = null;

@@ -150,7 +150,12 @@ public partial class LoseState : DNGameState
 
 	private void OnNoAdsTouch()
 	{
-		
+		Module.isRemoveAds();
+	}
+
+	private void OnDoubleRewardTouch()
+	{
+		AdsManger.GetInstance().ShowRewardedVideo("Double");
 	}
 
 	/// <summary>

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DNButtonUpDownIcon : DNGuiObject
+{
+	public SpriteRenderer stateUp, stateDown, icon;
+}
