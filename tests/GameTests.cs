@@ -80,6 +80,7 @@ public class GameTests
 		string screen = Play("screen");
 		Assert.Contains("losestate/scoreLabel: 3", screen);
 		Assert.DoesNotContain("bestScoreLabel", screen);
+		Assert.Contains("My new best score is 3!", Play("tap 129 268"));
 		Play("tap 10 10", "back");
 		Round(1);
 		Assert.Contains("losestate/bestScorePanel/bestScoreLabel: 3", Play("screen"));

@@ -23,6 +23,7 @@ public class PlayState : DNGameState
 	{
 		instance = this;
 		shownCoins = coinsTo = GameData.GetInstance().GetCoins();
+		coinsText.text = GameData.GetInstance().GetCoins().ToString();
 		upgradeText.gameObject.SetActive(false);
 		HideGameplayElements();
 	}
