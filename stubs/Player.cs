@@ -78,11 +78,11 @@ namespace UnityEngine
 			Input.tapped = Input.back = false;
 		}
 
-		internal static object Call(object target, string method, params object[] args)
+		internal static void Call(object target, string method, params object[] args)
 		{
 			try
 			{
-				return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
+				target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
 			}
 			catch (TargetInvocationException e)
 			{
