@@ -53,6 +53,15 @@ public class GameTests
 	[Fact]
 	public void ChallengesHintAppearsOnce()
 	{
+		// Not over a character unlocked on entering the menu with an upgrade to buy.
+		PlayerPrefs.SetInt("upgrades", 1);
+		PlayerPrefs.SetInt("coins", 50);
+		PlayerPrefs.SetInt("bestScore", 25);
+		PlayerPrefs.SetInt("gamesPlayed", 1);
+		Player.Start();
+		Assert.Equal("mainmenustate", Top());
+		PlayerPrefs.DeleteAll();
+		Player.Start();
 		Round(1);
 		Play("tap 10 10");
 		Assert.Equal("forceshowchallengesstate", Top());
@@ -81,7 +90,8 @@ public class GameTests
 		Assert.Contains("losestate/scoreLabel: 3", screen);
 		Assert.DoesNotContain("bestScoreLabel", screen);
 		Assert.Contains("My new best score is 3!", Play("tap 129 268"));
-		Play("tap 10 10", "back");
+		Assert.DoesNotContain("leaderboards", Play("tap 275 268"));
+		Play("back");
 		Round(1);
 		Assert.Contains("losestate/bestScorePanel/bestScoreLabel: 3", Play("screen"));
 		Play("tap 10 10");

@@ -11,14 +11,14 @@ class Module
 	//视频失败
 	public static void isAdShowFailed() {
 	    Debug.Log ("xxz, evteviaFailed");
-            AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
+            using AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
             jc.CallStatic("showFailed");
 }
 	//视频进行展示成功后回调
 	public static void isAdShowWin()
 	{
 	    Debug.Log ("xxz, evteviaShowWin");
-            AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
+            using AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
             jc.CallStatic("showWin");
 }
 	//创建回调对象
@@ -121,7 +121,7 @@ class Module
 	public static void isRemoveAds()
 	{
 	    Debug.Log ("xxz, RemoveAds");
-            AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
+            using AndroidJavaObject jc = new AndroidJavaObject("com.studio.shell.assist.SDKAssist");
             jc.CallStatic("onNoAd");
 	}
 }

@@ -140,8 +140,8 @@ public partial class LoseState : DNGameState
 		NativeShare.GetInstance().ShareScreenshotWithText(DNStringManager.GetInstance().GetString("SHARE_NEW_BEST_MESSAGE").Replace("%", scoreLabel.text) + "\nhttps://appstore.example/app/id0000000000\nhttps://playstore.example/store/apps/details?id=com.example.game");
 		
 		buttonShare.gameObject.SetActive(true);
-		buttonLeaderboard.gameObject.SetActive(true);
-		// No-ads stays hidden for premium players, matching InitData.
+		// Leaderboard stays hidden, and no-ads stays hidden for premium players, matching InitData.
+		buttonLeaderboard.gameObject.SetActive(false);
 		buttonNoAds.gameObject.SetActive(!VoodooSauce.IsPremium());
 
 		tapToRestartLabel.SetActive(true);

@@ -95,7 +95,7 @@ public class MainMenuState : DNGameState
 				DNAnimatorShowScaleHint animator = buttonUpgrade.gameObject.AddComponent<DNAnimatorShowScaleHint>();
 				animator.scaleStartValue = 0.7f;
 				animator.delay = 0.5f;
-				GameData.GetInstance().CheckNewCharacterUnlocked();
+				shown = GameData.GetInstance().CheckNewCharacterUnlocked();
 			}
 			// The upgrade hint takes precedence over the challenge mark.
 			challengeMark.gameObject.SetActive(false);
