@@ -21,7 +21,7 @@ public class GiftState : DNGameState
 	private Jellier jellier;
 	private int freeCoinsValue;
 	private float STATE_Z;
-	private bool oneTime, hidding;
+	private bool oneTime, hiding;
 
 	private int STATE_SHOWED = 1, STATE_OPEN = 2, STATE_FINISHED = 3;
 	private List<GameObject> coins = new List<GameObject>();
@@ -92,12 +92,12 @@ public class GiftState : DNGameState
 	{
 		base.UpdateLogic(dt);
 
-		// hidding makes the payout happen once; without it AddCoins would run every frame while
+		// hiding makes the payout happen once; without it AddCoins would run every frame while
 		// finished.
-		if (state == STATE_FINISHED && !hidding)
+		if (state == STATE_FINISHED && !hiding)
 		{
 			GameData.GetInstance().AddCoins(freeCoinsValue);
-			hidding = true;
+			hiding = true;
 				
 			RunHideGuiTweens();
 			// Pops this state after the hide tweens have had time to run.

@@ -132,7 +132,7 @@ public class MainMenuState : DNGameState
 		bestScoreText.SetActive(true);
 	}
 
-	private void OnSuccessShowCrossPromo(AssetModel hz)
+	private void OnSuccessShowCrossPromo(AssetModel asset)
 	{
 
 	}
@@ -158,7 +158,7 @@ public class MainMenuState : DNGameState
 				KillTweensRunHideAnim();
 				AddGameObject(new DNTimer(GoUpgrades, 0.45f, 1));
 
-				PlayState.GetInstance().AnimateCoinsForBuyUprade();
+				PlayState.GetInstance().AnimateCoinsForBuyUpgrade();
 			}, 0.6f, 1));
 			// Shows the count after the purchase before BuyUpgrade is actually called in
 			// GoUpgrades.
@@ -329,7 +329,7 @@ public class MainMenuState : DNGameState
 		}
 		else
 		{
-			buttonCharacters.icon.sprite = Shapes.GetInstantce().GetIconSpriteOfShape(pos, GameData.GetInstance().IsPaidCharacter());
+			buttonCharacters.icon.sprite = Shapes.GetInstance().GetIconSpriteOfShape(pos, GameData.GetInstance().IsPaidCharacter());
 			// Fits the icon inside 80x80 while keeping its proportions: a 160x40 sprite scales by
 			// 0.5.
 			float scaleX = 80 / buttonCharacters.icon.bounds.size.x;
@@ -337,7 +337,7 @@ public class MainMenuState : DNGameState
 
 			buttonCharacters.icon.transform.localScale = Vector3.one * Mathf.Min(scaleX, scaleY);
 
-			buttonCharacters.stateUp.color = Shapes.GetInstantce().GetCurrentShape().GetComponent<ShapeController>().buttonColor;
+			buttonCharacters.stateUp.color = Shapes.GetInstance().GetCurrentShape().GetComponent<ShapeController>().buttonColor;
 			buttonCharacters.stateDown.color = buttonCharacters.stateUp.color + new Color(0.1f, 0.1f, 0.1f);
 		}
 	}

@@ -79,7 +79,7 @@ public class PlayState : DNGameState
 		coinsTo = to;
 	}
 
-	public void AnimateCoinsForBuyUprade()
+	public void AnimateCoinsForBuyUpgrade()
 	{
 		coinsText.transform.DOLocalJump(coinsText.transform.localPosition, 20, 1, 0.3f);
 	}

@@ -7,7 +7,7 @@ public class Shapes
 {
 	private static Shapes instance = new Shapes();
 
-	public static Shapes GetInstantce()
+	public static Shapes GetInstance()
 	{
 		return instance;
 	}
