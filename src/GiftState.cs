@@ -72,13 +72,13 @@ public class GiftState : DNGameState
 	{
 		Text text = plusLabel.transform.GetChild(0).GetComponent<Text>();
 		text.color = new Color(text.color.r, text.color.g, text.color.b, 0);
-		plusLabel.transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+		plusLabel.transform.GetChild(1).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 	}
 
 	private void ShowPlusLabel()
 	{
 		Text text = plusLabel.transform.GetChild(0).GetComponent<Text>();
-		SpriteRenderer logo = plusLabel.transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>();
+		SpriteRenderer logo = plusLabel.transform.GetChild(1).GetComponent<SpriteRenderer>();
 		plusLabel.transform.DOScale(1.3f, 0.4f).SetEase(Ease.OutBack);
 		text.DOFade(1, 0.4f).SetEase(Ease.OutBack);
 		logo.DOFade(1, 0.4f).SetEase(Ease.OutBack);

@@ -312,7 +312,7 @@ public class MainMenuState : DNGameState
 				{
 					painter.Run();
 				}
-				RunPainter(t.transform);
+				RunPainter(t);
 			}
 	}
 
@@ -347,7 +347,7 @@ public class MainMenuState : DNGameState
 		base.ForceUpdateLogic(dt);
 		// Keeps the stars shop button 40 to the left of the coin text's left edge as the coin
 		// count changes width.
-		buttonStarsShop.transform.localPosition = new Vector3((PlayState.GetInstance().coinsText.transform.parent.transform.localPosition.x
+		buttonStarsShop.transform.localPosition = new Vector3((PlayState.GetInstance().coinsText.transform.parent.localPosition.x
 																+ PlayState.GetInstance().coinsText.transform.localPosition.x - PlayState.GetInstance().coinsText.preferredWidth - 40),
 															  buttonStarsShop.transform.localPosition.y,
 															  buttonStarsShop.transform.localPosition.z);

@@ -104,9 +104,8 @@ class Module
             bool admPlaying = false;
             using (AndroidJavaClass jc = new AndroidJavaClass("com.studio.shell.assist.SDKAssist"))
             {
-                object[] args = new object[] { tag };
                 // The tag is passed through as the only argument to the native availability check.
-                admPlaying = jc.CallStatic<bool>("isIncentivizedAvailable",args);
+                admPlaying = jc.CallStatic<bool>("isIncentivizedAvailable",tag);
             }
             
             return admPlaying;
