@@ -12,7 +12,7 @@ namespace FenvaZo
     {
         public delegate void InitEventHandler(string format);
         public delegate void EventHandler(AssetModel asset);
-        public delegate void ErrorHandler(Exception message);
+        public delegate void ErrorHandler(Exception exception);
         public event InitEventHandler initComplete;
         public event EventHandler click;
         public event EventHandler shown;
@@ -43,14 +43,11 @@ namespace FenvaZo
             }
         }
 
-        /// <summary>
-        /// Passes the exception object itself, despite the parameter name.
-        /// </summary>
-        public void ErrorEvent(Exception message)
+        public void ErrorEvent(Exception exception)
         {
             if (error != null)
             {
-                error(message);
+                error(exception);
             }
         }
 
